@@ -5,14 +5,16 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Starts a scene with PlayerPrefs of its own and drives it frame by frame.</summary>
+/// <summary>Starts a scene the player sets up, with PlayerPrefs of its own, and drives it.</summary>
 static class Play
 {
 	public static string Prefs;
 
-	public static void Boot(string scene)
+	public static void Boot(string scene, bool keepPrefs = false)
 	{
-		Prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Path.GetRandomFileName());
+		Scenes.Register();
+		if (!keepPrefs)
+			Prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Path.GetRandomFileName());
 		Engine.Boot(scene, Prefs, 1);
 	}
 
@@ -23,4 +25,17 @@ static class Play
 	}
 
 	public static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
+
+	public static Control Find(string text) => Engine.controls.FirstOrDefault(c => c.visible && c.text == text);
+
+	public static bool Shows(string text) => Find(text) != null;
+
+	/// <summary>A frame with a click on the control, then one that shows what it changed.</summary>
+	public static void Tap(Control c)
+	{
+		Engine.Click(c.rect.x + c.rect.width / 2, c.rect.y + c.rect.height / 2);
+		Frames(2);
+	}
+
+	public static void Tap(string text) => Tap(Find(text) ?? throw new Xunit.Sdk.XunitException("no control " + text));
 }

@@ -6,8 +6,7 @@ public class XmlManagerTests
 {
 	static XmlManager Load(string language)
 	{
-		Engine.Register("xml", () => new GameObject("XmlManager").AddComponent<XmlManager>());
-		Play.Boot("xml");
+		Play.Boot("menu");
 		PlayerPrefs.SetString("Settings_language", language);
 		Play.Frames(1);
 		return Play.Get<XmlManager>("XmlManager");

@@ -38,7 +38,7 @@ namespace UnityEngine
 		public GUIStyle style;
 		public Rect rect;
 		public bool visible;
-		public override string ToString() => $"{kind} {rect} \"{text}\"";
+		public override string ToString() => $"{kind} {rect} \"{text}\"" + (image != null ? " [image]" : "");
 	}
 
 	public class GUI
