@@ -137,8 +137,9 @@ public static class Scenes
 		bm.time = 5;
 		bm.addLive = 1;
 
-		// The laser sweeps from the camera's x to the left edge, where DestroyAllLeft sends it back.
-		GameObject laser = Box(Obj("Laser", 10, 4, "Laser"), 0.3f, 16, true);
+		// The laser sweeps the lower band from the camera's x to the left edge, where DestroyAllLeft
+		// sends it back.
+		GameObject laser = Box(Obj("Laser", 10, -3, "Laser"), 0.3f, 6, true);
 		main.ldo = laser.AddComponent<LaserDestroyObjects>();
 		main.ldo.laserSpeed = -2;
 		main.ldo.m = main;

@@ -91,9 +91,9 @@ public class CreateBorders : MonoBehaviour
 		}
 	}
 	
-	void Downdate()
+	void Update()
 	{
-		// The threshold is re-rolled each call, as an integer from 1 to 49 seconds.
+		// The threshold is re-rolled each frame, as an integer from 1 to 49 seconds.
 		if (Time.time - timer > Random.Range(1,50))
 		{
             createBorders();

@@ -169,7 +169,7 @@ public class MenuTests
 		Play.Frames(1);
 		Assert.True(Play.Shows("First points") && Play.Shows("Earned"));
 		Assert.True(Play.Shows("Reward: 200") && Play.Shows("0/1000"));
-		Engine.Drag(40);
+		Engine.Drag(20);
 		Play.Frames(2);
 		Assert.True(Play.Shows("2.50/10"));
 		Play.Tap("Back");

@@ -24,17 +24,18 @@ static class Play
 			Engine.Frame();
 	}
 
+	public static System.Collections.Generic.List<Transform> Kids(this Transform t) => t.Cast<Transform>().ToList();
+
 	public static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 
 	public static Control Find(string text) => Engine.controls.FirstOrDefault(c => c.visible && c.text == text);
 
 	public static bool Shows(string text) => Find(text) != null;
 
-	/// <summary>A frame with a click on the control, then one that shows what it changed.</summary>
 	public static void Tap(Control c)
 	{
 		Engine.Click(c.rect.x + c.rect.width / 2, c.rect.y + c.rect.height / 2);
-		Frames(2);
+		Engine.Frame();
 	}
 
 	public static void Tap(string text) => Tap(Find(text) ?? throw new Xunit.Sdk.XunitException("no control " + text));

@@ -71,10 +71,15 @@ namespace UnityEngine
 				Send(i.target, i.method);
 			}
 			Physics();
-			GUI.BeginFrame();
-			foreach (MonoBehaviour b in Behaviours())
-				Send(b, "OnGUI");
-			click = hold = null;
+			// OnGUI runs more than once a frame: an input pass that takes the click and the held
+			// pointer, then the repaint pass, whose controls are the ones recorded.
+			for (int pass = 0; pass < 2; pass++)
+			{
+				GUI.BeginFrame();
+				foreach (MonoBehaviour b in Behaviours())
+					Send(b, "OnGUI");
+				click = hold = null;
+			}
 			Input.keys.Clear();
 			Input.touchList = new Touch[0];
 			objects.RemoveAll(g => g.destroyed);

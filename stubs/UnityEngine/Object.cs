@@ -121,7 +121,7 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.invokes.Add(new Engine.Invoke { target = this, method = methodName, next = Time.time + time, rate = repeatRate });
 	}
 
-	public class Transform : Component
+	public class Transform : Component, System.Collections.IEnumerable
 	{
 		Vector3 pos;
 		Transform par;
@@ -153,6 +153,9 @@ namespace UnityEngine
 				value?.children.Add(this);
 			}
 		}
+
+		// Enumerates the children, as Unity's Transform does.
+		public System.Collections.IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
 		public void Rotate(Vector3 eulerAngles) => rotation = rotation * Quaternion.Euler(eulerAngles.x, eulerAngles.y, eulerAngles.z);
 		public void Rotate(float x, float y, float z) => rotation = rotation * Quaternion.Euler(x, y, z);
