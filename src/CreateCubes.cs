@@ -20,10 +20,9 @@ public class CreateCubes : MonoBehaviour
         Record = PlayerPrefs.GetInt("pl_cave_record");
    		}
     /// <summary>
-    /// Unity does not call a method named Downdate by itself, so this runs only if something else
-    /// invokes it.
+    /// Runs every frame: spawns and steers shapes until the game is won.
     /// </summary>
-    void Downdate()
+    void Update()
     {
         if (uWin == false)
         {
