@@ -111,7 +111,6 @@ public class MenuTests
 		Assert.Equal("Select", Row("Cubes", "Select").text);
 		mainMenu menu = Play.Get<mainMenu>("Main Camera");
 		Play.Tap(Engine.controls.First(c => c.style == menu.l_guiStyle[11]));
-		Play.Frames(1);
 		Assert.True(Play.Shows("No bonus") && Play.Shows("Plus one"));
 		float before = Play.Find("No bonus").rect.y;
 		Engine.Drag(10);
@@ -166,7 +165,6 @@ public class MenuTests
 		Play.Frames(1);
 		Assert.True(Play.Shows("1/12"));
 		Play.Tap("Achievements");
-		Play.Frames(1);
 		Assert.True(Play.Shows("First points") && Play.Shows("Earned"));
 		Assert.True(Play.Shows("Reward: 200") && Play.Shows("0/1000"));
 		Engine.Drag(20);
@@ -184,7 +182,6 @@ public class MenuTests
 			PlayerPrefs.SetInt("records_" + i, 600 - i * 100);
 		Play.Frames(1);
 		Play.Tap("Records");
-		Play.Frames(1);
 		Assert.Equal(new[] { "500", "400", "300", "200", "100" }, Engine.controls.Where(c => c.kind == "Label").Select(c => c.text));
 		Play.Tap("Back");
 		Assert.True(Play.Shows("Play"));
@@ -197,9 +194,7 @@ public class MenuTests
 		PlayerPrefs.SetInt("records_1", 900);
 		Play.Frames(1);
 		Play.Tap("Settings");
-		Play.Frames(1);
 		Play.Tap("Language: English");
-		Play.Frames(1);
 		Assert.True(Play.Shows("Язык: русский"));
 		Assert.Equal("Первые очки", Play.Get<XmlManager>("XmlManager").GetAcievementValue(0, "ru_Title"));
 		Play.Tap("Сбросить рекорды");

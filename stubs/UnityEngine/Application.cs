@@ -7,10 +7,10 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum LogType { Error, Assert, Warning, Log, Exception }
+	public enum LogType { Error, Log, Exception }
 	public enum RuntimePlatform { LinuxPlayer, Android }
 	public enum SystemLanguage { English, Russian }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Moved, Ended, Canceled }
 	public enum KeyCode { Escape }
 
 	public class Application

@@ -110,12 +110,13 @@ namespace UnityEngine
 
 		static void Load(string name)
 		{
-			Clear();
+			pendingLevel = null;
 			if (!scenes.TryGetValue(name, out Action setup))
 			{
 				Debug.LogError("Scene '" + name + "' couldn't be loaded");
 				return;
 			}
+			Clear();
 			scene = name;
 			setup();
 		}
