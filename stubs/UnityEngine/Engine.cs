@@ -1,7 +1,6 @@
 // A stand-in for the Unity engine's player loop: scenes, messages, invokes, physics, input and quit.
 // The player and the tests drive it; the scripts never call it.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
