@@ -23,11 +23,10 @@ namespace UnityEngine
 
 	public class GUISkin : Object { }
 
+	// Gui builds one but draws nothing with it.
 	public class GUIContent
 	{
-		public string text;
-		public Texture image;
-		public GUIContent(string text, Texture image) { this.text = text; this.image = image; }
+		public GUIContent(string text, Texture image) { }
 	}
 
 	/// <summary>One control drawn in a frame: its rectangle on screen and whether it shows.</summary>
