@@ -3,10 +3,10 @@ using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
-// Starts the game as the engine would: sets up the scene (default menu), runs frames and takes the
+// Starts the game as the engine would: sets up the scene (default menu; "android" after it for a phone), runs frames and takes the
 // player's commands from standard input, one a line. After each it prints the visible controls.
 Scenes.Register();
-Engine.Boot(args.Length > 0 ? args[0] : "menu", "PlayerPrefs.txt");
+Engine.Boot(args.Length > 0 ? args[0] : "menu", "PlayerPrefs.txt", android: args.Length > 1 && args[1] == "android");
 Engine.Frame();
 Print();
 string line;

@@ -154,7 +154,7 @@ public class CreateCubes : MonoBehaviour
     {
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
-			Application.LoadLevel("MainMenu");
+			Application.LoadLevel("menu");
 		}
         int counter = 0;
         //ищем сколько тачей на дисплее

@@ -55,4 +55,27 @@ public class CaveTests
 		Play.Frames(3 * 95);
 		Assert.Equal(10, PlayerPrefs.GetInt("pl_cave_record"));
 	}
+
+	[Fact]
+	public void OnAndroidAHeldTouchMovesTheNewestShapeTheLeftButtonTurnsItAndTheBackKeyLoadsTheMenu()
+	{
+		Play.Boot("pl_cave", android: true);
+		Play.Frames(100);
+		Transform shape = cubes.l_Cubes.Last();
+		float x = shape.position.x;
+		for (int i = 0; i < 10; i++)
+		{
+			Engine.Hold(1000, 300);
+			Play.Frames(1);
+		}
+		Assert.True(shape.position.x > x);
+		Quaternion turn = shape.rotation;
+		Control left = Play.Find("left");
+		Engine.Hold(left.rect.x + 5, left.rect.y + 5);
+		Play.Frames(1);
+		Assert.NotEqual(turn, shape.rotation);
+		Engine.Key("escape");
+		Play.Frames(1);
+		Assert.Equal("menu", Engine.scene);
+	}
 }

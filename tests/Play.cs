@@ -10,12 +10,12 @@ static class Play
 {
 	public static string Prefs;
 
-	public static void Boot(string scene, bool keepPrefs = false)
+	public static void Boot(string scene, bool keepPrefs = false, bool android = false)
 	{
 		Scenes.Register();
 		if (!keepPrefs)
 			Prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Path.GetRandomFileName());
-		Engine.Boot(scene, Prefs, 1);
+		Engine.Boot(scene, Prefs, 1, android);
 	}
 
 	public static void Frames(int n)

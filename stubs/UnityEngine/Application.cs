@@ -10,13 +10,14 @@ namespace UnityEngine
 	public enum LogType { Error, Log, Exception }
 	public enum RuntimePlatform { LinuxPlayer, Android }
 	public enum SystemLanguage { English, Russian }
-	public enum TouchPhase { Moved, Ended, Canceled }
+	public enum TouchPhase { Moved, Stationary, Ended, Canceled }
 	public enum KeyCode { Escape }
 
 	public class Application
 	{
 		public delegate void LogCallback(string condition, string stackTrace, LogType type);
 		internal static LogCallback logCallback;
+		internal static bool android;
 
 		public static void RegisterLogCallback(LogCallback handler) => logCallback = handler;
 		// The scene changes at the end of the frame.
@@ -24,7 +25,7 @@ namespace UnityEngine
 		public static void Quit() => Engine.quitRequested = true;
 		// There is no store here: the address is printed.
 		public static void OpenURL(string url) => Console.WriteLine("OpenURL " + url);
-		public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
+		public static RuntimePlatform platform => android ? RuntimePlatform.Android : RuntimePlatform.LinuxPlayer;
 		public static SystemLanguage systemLanguage => CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "ru" ? SystemLanguage.Russian : SystemLanguage.English;
 	}
 

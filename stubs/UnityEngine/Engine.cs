@@ -30,9 +30,10 @@ namespace UnityEngine
 		/// <summary>Registers what the player sets up when a scene of that name loads.</summary>
 		public static void Register(string name, Action setup) => scenes[name] = setup;
 
-		/// <summary>Starts afresh: game time 0, the PlayerPrefs of that file, then the scene.</summary>
-		public static void Boot(string sceneName, string prefsFile, int? seed = null)
+		/// <summary>Starts afresh: game time 0, the PlayerPrefs of that file, then the scene, on the desktop player or Android.</summary>
+		public static void Boot(string sceneName, string prefsFile, int? seed = null, bool android = false)
 		{
+			Application.android = android;
 			Clear();
 			Random.rng = seed.HasValue ? new System.Random(seed.Value) : new System.Random();
 			Time.time = 0;
@@ -47,7 +48,13 @@ namespace UnityEngine
 
 		// Input for the next frame only.
 		public static void Click(float x, float y) => click = new Vector2(x, y);
-		public static void Hold(float x, float y) => hold = new Vector2(x, y);
+		// On Android a held pointer is also a finger resting there; touch positions count from the bottom.
+		public static void Hold(float x, float y)
+		{
+			hold = new Vector2(x, y);
+			if (Application.android)
+				Input.touchList = new[] { new Touch { phase = TouchPhase.Stationary, position = new Vector2(x, Screen.height - y) } };
+		}
 		public static void Key(string key) => Input.keys.Add(key);
 		public static void Drag(float dy) => Input.touchList = new[] { new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(0, dy) } };
 
