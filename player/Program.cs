@@ -3,8 +3,9 @@ using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
-// Starts the game as the engine would: sets up the scene (default menu; "android" after it for a phone), runs frames and takes the
-// player's commands from standard input, one a line. After each it prints the visible controls.
+// Starts the game as the engine would: sets up the scene (default menu; "android" after it for a
+// phone), runs frames and takes the player's commands from standard input, one a line. After each
+// it prints the visible controls.
 Scenes.Register();
 Engine.Boot(args.Length > 0 ? args[0] : "menu", "PlayerPrefs.txt", android: args.Length > 1 && args[1] == "android");
 Engine.Frame();
@@ -27,7 +28,7 @@ while (!Engine.quitted && (line = Console.ReadLine()) != null)
 			case "quit": Engine.Quit(); break;
 			case "world":
 				foreach (GameObject g in Engine.sceneObjects.Where(g => g.tag != "Untagged" && g.activeInHierarchy))
-					Console.WriteLine($"  {g.name} [{g.tag}] {g.transform.position}");
+					Console.WriteLine($"  {g.name} [{g.tag}] {g.transform.position} {2 * Math.Atan2(g.transform.rotation.z, g.transform.rotation.w) * 180 / Math.PI:0}°");
 				continue;
 			default: throw new FormatException();
 		}
