@@ -80,15 +80,14 @@ public class Gui : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Runs every five seconds. It adds one frame's deltaTime scaled to minutes, hours or days, not
-	/// the five seconds that passed.
+	/// Runs every five seconds. It adds those five seconds scaled to minutes, hours or days.
 	/// </summary>
 	void SetAchievementTime(){
 		// Знаю, что криво, но там вычисления не нужны, быть умнее не хочу.
-		SetAchievementPoints(4, Time.deltaTime / 60);
-		SetAchievementPoints(5, Time.deltaTime / 60);
-		SetAchievementPoints(6, Time.deltaTime / 60 / 60);
-		SetAchievementPoints(7, Time.deltaTime / 60 / 60 / 24);
+		SetAchievementPoints(4, 5f / 60);
+		SetAchievementPoints(5, 5f / 60);
+		SetAchievementPoints(6, 5f / 60 / 60);
+		SetAchievementPoints(7, 5f / 60 / 60 / 24);
 	}
 
 	void SetAchievementPoints(){
@@ -339,14 +338,13 @@ public class Gui : MonoBehaviour {
 					Debug.Log("Ты забыл что-то (texture2d) c вопросительным знаком");
 				}
 			}
-			Touch touch;
-			if (Input.touchCount > 0){
-				touch = Input.touches [0];
-				// Touch drag scrolls the view by hand. This sits inside the loop, so each row adds
-				// the delta again, scaling the scroll by the number of achievements.
-				if (touch.phase == TouchPhase.Moved) {
-					scrollViewVector.y = scrollViewVector.y + touch.deltaPosition.y;
-				}
+		}
+		Touch touch;
+		if (Input.touchCount > 0){
+			touch = Input.touches [0];
+			// Touch drag scrolls the view by hand, once a frame.
+			if (touch.phase == TouchPhase.Moved && Event.current.type == EventType.Repaint) {
+				scrollViewVector.y = scrollViewVector.y + touch.deltaPosition.y;
 			}
 		}
 		GUI.EndScrollView();

@@ -353,14 +353,14 @@ public class mainMenu : MonoBehaviour
 				}
 				shopAndAchievementStyle.fontSize = fontSizememory;
 			}
+		}
 
-			//Меняет местоположение ScrollView
-			if (Input.touchCount > 0)
-			{
-				Touch touch = Input.touches[0];
-				if (touch.phase == TouchPhase.Moved)
-					scrollViewVector.y += touch.deltaPosition.y;
-			}
+		//Меняет местоположение ScrollView
+		if (Input.touchCount > 0)
+		{
+			Touch touch = Input.touches[0];
+			if (touch.phase == TouchPhase.Moved && Event.current.type == EventType.Repaint)
+				scrollViewVector.y += touch.deltaPosition.y;
 		}
 		GUI.EndScrollView();
 		if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.85f, Screen.width * 0.5f, Screen.height * 0.10f), xm.GetDataValue(language, "shop", 4), l_guiStyle[6]))
@@ -766,14 +766,14 @@ public class mainMenu : MonoBehaviour
 					Debug.Log("Ты забыл что-то (texture2d) c вопросительным знаком");
 				}
 			}
+		}
 
-			//Меняет местоположение ScrollView
-			if (Input.touchCount > 0)
-			{
-				Touch touch = Input.touches[0];
-				if (touch.phase == TouchPhase.Moved)
-					scrollViewVector.y += touch.deltaPosition.y;
-			}
+		//Меняет местоположение ScrollView
+		if (Input.touchCount > 0)
+		{
+			Touch touch = Input.touches[0];
+			if (touch.phase == TouchPhase.Moved && Event.current.type == EventType.Repaint)
+				scrollViewVector.y += touch.deltaPosition.y;
 		}
 
 		GUI.EndScrollView();

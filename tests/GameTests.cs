@@ -192,6 +192,7 @@ public class GameTests
 		Assert.True(Play.Shows("Score: 15"));
 		Play.Frames(5 * 30);
 		Assert.Equal(10, PlayerPrefs.GetFloat("A_Id=4Points"));
+		Assert.Equal(5f / 60, PlayerPrefs.GetFloat("A_Id=5Points"), 4);
 		Assert.Equal(100, PlayerPrefs.GetFloat("Player_Gold"));
 		Assert.True(Play.Shows("Achievement earned!") && Play.Shows("Warm-up"));
 	}
@@ -223,6 +224,10 @@ public class GameTests
 		Assert.True(Play.Shows("Continue"));
 		Play.Tap("Achievements");
 		Assert.True(Play.Shows("First points"));
+		float before = Play.Find("First points").rect.y;
+		Engine.Drag(150);
+		Play.Frames(2);
+		Assert.Equal(before - 150, Play.Find("First points").rect.y);
 		Play.Tap("Back");
 		Engine.Click(10, 10);
 		Play.Frames(2);

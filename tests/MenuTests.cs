@@ -115,7 +115,7 @@ public class MenuTests
 		float before = Play.Find("No bonus").rect.y;
 		Engine.Drag(10);
 		Play.Frames(2);
-		Assert.True(Play.Find("No bonus").rect.y < before);
+		Assert.Equal(before - 10, Play.Find("No bonus").rect.y);
 		Play.Tap("Back");
 		Assert.True(Play.Shows("Play"));
 	}
@@ -167,8 +167,10 @@ public class MenuTests
 		Play.Tap("Achievements");
 		Assert.True(Play.Shows("First points") && Play.Shows("Earned"));
 		Assert.True(Play.Shows("Reward: 200") && Play.Shows("0/1000"));
-		Engine.Drag(20);
+		float before = Play.Find("First points").rect.y;
+		Engine.Drag(150);
 		Play.Frames(2);
+		Assert.Equal(before - 150, Play.Find("First points").rect.y);
 		Assert.True(Play.Shows("2.50/10"));
 		Play.Tap("Back");
 		Assert.True(Play.Shows("Play"));

@@ -82,6 +82,7 @@ namespace UnityEngine
 			for (int pass = 0; pass < 2; pass++)
 			{
 				GUI.BeginFrame();
+				Event.current.type = pass == 0 ? EventType.Layout : EventType.Repaint;
 				foreach (MonoBehaviour b in Behaviours())
 					Send(b, "OnGUI");
 				click = hold = null;

@@ -29,6 +29,15 @@ namespace UnityEngine
 		public GUIContent(string text, Texture image) { }
 	}
 
+	public enum EventType { Layout, Repaint }
+
+	// The event an OnGUI pass handles: the input pass is a Layout, the recorded pass the Repaint.
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type;
+	}
+
 	/// <summary>One control drawn in a frame: its rectangle on screen and whether it shows.</summary>
 	public class Control
 	{
