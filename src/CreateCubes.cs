@@ -169,17 +169,18 @@ public class CreateCubes : MonoBehaviour
                 counter++;
             }
         }
-        // These index the list without a count check and are not inside the try, so pressing them
-        // before any shape exists throws.
+        // These turn the newest shape; before any shape exists they turn nothing.
         if (GUI.RepeatButton(new Rect(5, Screen.height / 2, 150, 60), "left"))
         {
             isRepeatButton = true;
-            l_Cubes[l_Cubes.Count - 1].transform.Rotate(Vector3.forward * Time.deltaTime * 100f);
+            if (l_Cubes.Count > 0)
+                l_Cubes[l_Cubes.Count - 1].transform.Rotate(Vector3.forward * Time.deltaTime * 100f);
         }
         if (GUI.RepeatButton(new Rect(Screen.width - 110, Screen.height / 2, 150, 60), "rigrt"))
         {
             isRepeatButton = true;
-            l_Cubes[l_Cubes.Count - 1].transform.Rotate(Vector3.back * Time.deltaTime * 100f);
+            if (l_Cubes.Count > 0)
+                l_Cubes[l_Cubes.Count - 1].transform.Rotate(Vector3.back * Time.deltaTime * 100f);
         }
         // A full-screen button catches touches; it is drawn after the rotate buttons, which set
         // isRepeatButton so the same touch does not also move the shape.

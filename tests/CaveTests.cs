@@ -60,7 +60,14 @@ public class CaveTests
 	public void OnAndroidAHeldTouchMovesTheNewestShapeTheLeftButtonTurnsItAndTheBackKeyLoadsTheMenu()
 	{
 		Play.Boot("pl_cave", android: true);
-		Play.Frames(100);
+		Play.Frames(1);
+		Control left = Play.Find("left");
+		string exception = null;
+		Application.RegisterLogCallback((message, stackTrace, type) => exception = type == LogType.Exception ? message : exception);
+		Engine.Hold(left.rect.x + 5, left.rect.y + 5);
+		Play.Frames(1);
+		Assert.Null(exception);
+		Play.Frames(98);
 		Transform shape = cubes.l_Cubes.Last();
 		float x = shape.position.x;
 		for (int i = 0; i < 10; i++)
@@ -70,7 +77,6 @@ public class CaveTests
 		}
 		Assert.True(shape.position.x > x);
 		Quaternion turn = shape.rotation;
-		Control left = Play.Find("left");
 		Engine.Hold(left.rect.x + 5, left.rect.y + 5);
 		Play.Frames(1);
 		Assert.NotEqual(turn, shape.rotation);
