@@ -47,8 +47,8 @@ public class BonusManager : MonoBehaviour
             }
             else
             {
-                // Scale up and scale down share SetScaleBonus, so whichever expires first resets
-                // the scale for both.
+                // Scale up and scale down share SetScaleBonus; picking one clears the other's
+                // flag, so only the latest pickup resets the scale.
                 co.SetScaleBonus(1);
                 isScaleUp = false;
             }
@@ -142,7 +142,7 @@ public class BonusManager : MonoBehaviour
 					PickSpeedPlatformDown ();
                 }
 				else
-					timerPickSpeedPlatformDown = time*4;
+					timerPickSpeedPlatformDown = time*3;
 				break;
 			case "ChangeControll":
                 PickChangeControll();
@@ -238,6 +238,7 @@ public class BonusManager : MonoBehaviour
 		if (co != null)
         {
 			list_pref = co.GetGameObjects ();
+			isScaleDown = false;
 			isScaleUp = true;
 			timerScaleUp = time;
 			co.SetScaleBonus (sclaleObjectUp);
@@ -249,6 +250,7 @@ public class BonusManager : MonoBehaviour
 		if (co != null)
         {
 			list_pref = co.GetGameObjects ();
+			isScaleUp = false;
 			isScaleDown = true;
 			timerScaleDown = time;
 			co.SetScaleBonus (sclaleObjectDown);

@@ -74,7 +74,7 @@ public class CreatePlatforms : MonoBehaviour
         //changing speed of platforms that are visible on game scene at the moment
         foreach (Transform t in list_platformsCurrent)
         {
-            // Destroyed platforms stay in the list as null, so they are skipped.
+            // Destroyed platforms stay in the list as null until the next spawn, so they are skipped.
             if (t == null)
                 continue;
             t.rigidbody2D.velocity = new Vector2(-speed * bonus, 0);
@@ -94,7 +94,7 @@ public class CreatePlatforms : MonoBehaviour
             go_bonus = ((Transform)Instantiate( list_bonus[Random.Range(0, list_bonus.Count)],new Vector3(go_inst.transform.position.x, platform_position_y + go_inst.collider2D.bounds.size.y, 33),Quaternion.identity));
             // The bonus is lifted by its own height and moved sideways within half the platform
             // width on each side.
-            go_bonus.transform.position = new Vector2(go_bonus.transform.position.x + Random.Range(-go_inst.collider2D.bounds.extents.x, go_inst.collider2D.bounds.extents.x), go_bonus.transform.position.y + (go_bonus.collider2D.bounds.size.y));
+            go_bonus.transform.position = new Vector3(go_bonus.transform.position.x + Random.Range(-go_inst.collider2D.bounds.extents.x, go_inst.collider2D.bounds.extents.x), go_bonus.transform.position.y + (go_bonus.collider2D.bounds.size.y), go_bonus.transform.position.z);
 
             // Parented to the platform so it moves with it.
             go_bonus.transform.parent = go_inst.transform;          
@@ -109,5 +109,6 @@ public class CreatePlatforms : MonoBehaviour
         for (int i = 0; i < list_bonus.Count; i++)
             if (list_bonus[i] == null)
                 list_bonus.RemoveAll(item => item == null);
+        list_platformsCurrent.RemoveAll(item => item == null);
     }
 }

@@ -21,7 +21,7 @@ public class TreePifagor : MonoBehaviour {
         if(countIteration>0){
             countIteration-=1;
             // Each call replaces tr and tr2 with the new instances, so the next level copies
-            // these, rotation included.
+            // these; Instantiate gives each copy no turn, so Rotate sets the level's whole angle.
             tr = (Transform)Instantiate(tr,new Vector3(x,y,0),Quaternion.identity);
             tr2 = (Transform)Instantiate(tr2,new Vector3(x,y,0),Quaternion.identity);
             tr.transform.Rotate(0,0,rotation);

@@ -8,7 +8,7 @@ public class background_move : MonoBehaviour {
 		sr = GetComponent<SpriteRenderer>();
 		// Starts the sprite just past the camera's right side with a random offset of -10..9
 		// units.
-		transform.position = new Vector3(Camera.main.transform.position.x+sr.bounds.extents.x+Camera.main.aspect+Random.Range(-10,10),transform.position.y,transform.position.z);
+		transform.position = new Vector3(Camera.main.transform.position.x+sr.bounds.extents.x+Camera.main.orthographicSize*Camera.main.aspect+Random.Range(-10,10),transform.position.y,transform.position.z);
 		
 		GameObject.Find("background1").transform.position = new Vector3(GameObject.Find("background1").transform.position.x+Random.Range(-7,7),GameObject.Find("background1").transform.position.y,GameObject.Find("background1").transform.position.z);
 	}
