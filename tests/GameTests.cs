@@ -224,10 +224,7 @@ public class GameTests
 		Assert.True(Play.Shows("Continue"));
 		Play.Tap("Achievements");
 		Assert.True(Play.Shows("First points"));
-		float before = Play.Find("First points").rect.y;
-		Engine.Drag(150);
-		Play.Frames(2);
-		Assert.Equal(before - 150, Play.Find("First points").rect.y);
+		Play.Drag("First points", 150);
 		Play.Tap("Back");
 		Engine.Click(10, 10);
 		Play.Frames(2);

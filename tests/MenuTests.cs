@@ -112,10 +112,7 @@ public class MenuTests
 		mainMenu menu = Play.Get<mainMenu>("Main Camera");
 		Play.Tap(Engine.controls.First(c => c.style == menu.l_guiStyle[11]));
 		Assert.True(Play.Shows("No bonus") && Play.Shows("Plus one"));
-		float before = Play.Find("No bonus").rect.y;
-		Engine.Drag(10);
-		Play.Frames(2);
-		Assert.Equal(before - 10, Play.Find("No bonus").rect.y);
+		Play.Drag("No bonus", 10);
 		Play.Tap("Back");
 		Assert.True(Play.Shows("Play"));
 	}
@@ -167,10 +164,7 @@ public class MenuTests
 		Play.Tap("Achievements");
 		Assert.True(Play.Shows("First points") && Play.Shows("Earned"));
 		Assert.True(Play.Shows("Reward: 200") && Play.Shows("0/1000"));
-		float before = Play.Find("First points").rect.y;
-		Engine.Drag(150);
-		Play.Frames(2);
-		Assert.Equal(before - 150, Play.Find("First points").rect.y);
+		Play.Drag("First points", 150);
 		Assert.True(Play.Shows("2.50/10"));
 		Play.Tap("Back");
 		Assert.True(Play.Shows("Play"));

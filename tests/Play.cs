@@ -38,5 +38,14 @@ static class Play
 		Engine.Frame();
 	}
 
+	// A touch dragged DY pixels up moves the row that shows text up by as much.
+	public static void Drag(string text, float dy)
+	{
+		float y = Find(text).rect.y;
+		Engine.Drag(dy);
+		Frames(2);
+		Assert.Equal(y - dy, Find(text).rect.y);
+	}
+
 	public static void Tap(string text) => Tap(Find(text) ?? throw new Xunit.Sdk.XunitException("no control " + text));
 }
