@@ -9,7 +9,7 @@ public class CameraZoom : MonoBehaviour
 		camera.rect = new Rect(.5f, .5f, .5f, .5f);
 	}
 	
-	void Downdate ()
+	void Update ()
 	{
 	
 	}

@@ -1,14 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds no logic; Downdate is not a Unity callback.
+/// Holds no logic.
 /// </summary>
 public class PlayerPrefsSave : MonoBehaviour {
     void Start()
     {
     }
 
-    void Downdate()
+    void Update()
     {
         
     }
