@@ -191,9 +191,7 @@ public class Gui : MonoBehaviour {
 		if (!isClickedGUIMenu) {// Достижения
 			// Keeps the popup at a 0.38:0.15 width-to-height ratio.
 			gui_getAchievementHeightMax = gui_getAchievementWidthMax * 0.15f / 0.38f;
-			// GUIStyle is a reference type, so g and gs_text are the same object. Assigning g back
-			// further down restores nothing, which is why the alignment is reset by hand.
-			GUIStyle g = gs_text;
+			// The alignment set here is reset by hand further down.
 			gs_text.fontSize = (int)(Screen.height * gui_getAchievementHeightMax * 0.2f);
 			gs_text.alignment = TextAnchor.UpperCenter;
 			TextAnchor textAnchor = gui_menuBackground.alignment;
@@ -207,7 +205,7 @@ public class Gui : MonoBehaviour {
 			// Название А
 			GUI.Box(new Rect(0f, 0f, Screen.width * gui_getAchievementWidthMax + Screen.height * gui_getAchievementHeightMax * 0.6f, Screen.height * gui_getAchievementHeightMax), xm.GetAcievementValue(AchievementId, PlayerPrefs.GetString("Settings_language") + "_Title"), gui_menuBackground);
 			// Вы получили достижение
-			GUI.Label(new Rect(0f, Screen.width * 0.02f, Screen.width * gui_getAchievementWidthMax + Screen.height * gui_getAchievementHeightMax * 0.6f, Screen.height * gui_getAchievementHeightMax), xm.GetDataValue (language, "game", 5), g);
+			GUI.Label(new Rect(0f, Screen.width * 0.02f, Screen.width * gui_getAchievementWidthMax + Screen.height * gui_getAchievementHeightMax * 0.6f, Screen.height * gui_getAchievementHeightMax), xm.GetDataValue (language, "game", 5), gs_text);
 
 			// Рисунок А
 			Texture2D backPac = gui_menuBackground.normal.background;
@@ -216,7 +214,6 @@ public class Gui : MonoBehaviour {
 			gui_menuBackground.normal.background = backPac;
 
 			gui_menuBackground.alignment = textAnchor;
-			gs_text = g;
 			gs_text.alignment = TextAnchor.UpperLeft;
 			GUI.EndGroup ();
 			if (isGetAchive) {

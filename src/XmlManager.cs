@@ -215,12 +215,10 @@ public class XmlManager : MonoBehaviour
 		List<string> l_shopItemsGroup = new List<string> { "Objects", "Bonuses", "Decoration", "BuyGold" };
 
 		// nodes
-		List<string> l_shopItemsNodesObject = new List<string> { };
 		// The position of a name here is the child index read from XML, so Gold is expected to be
 		// the sixth child.
 		l_ShopItemsNodes = new List<string> { "id", "ru_Title", "en_Title", "ru_Desription", "en_Desription", "Gold" };
 
-		List<List<string>> l222 = new List<List<string>>();
 		for (int  i = 0; i <  l_shopItemsGroup.Count; i++)
 		{
 			l_l_l_ShopItemsData.Add(new List<List<string>>());

@@ -792,10 +792,8 @@ public class mainMenu : MonoBehaviour
 	{
 		inputBool = false;
 		guiStyle.alignment = TextAnchor.UpperCenter;
+		// Font size and alignment change below; the end of the method puts them back.
 		int fontSizeMemory = guiStyle.fontSize;
-		// GUIStyle is a class, so this is the same object as guiStyle, not a copy. That is why
-		// alignment and font size are restored at the end of the method.
-		GUIStyle notTrueTextPadding = guiStyle;
 
 		if (GUI.Button(new Rect((Screen.width - Screen.width * 0.6f) / 2 + Screen.width * 0.06f, Screen.height * 0.5f, Screen.width * 0.22f, Screen.height * 0.15f), yes, l_guiStyle[1]))
 		{
@@ -809,11 +807,11 @@ public class mainMenu : MonoBehaviour
 		if (GUI.Button(new Rect((Screen.width - Screen.width * 0.6f) / 2, Screen.height * 0.15f, Screen.width * 0.6f, Screen.width * 0.5f / l_guiStyle[9].normal.background.width * l_guiStyle[9].normal.background.height), "", l_guiStyle[9]))
 		{
 		}
-		notTrueTextPadding.fontSize = (int)(Screen.height * 0.07f);
-		notTrueTextPadding.alignment = TextAnchor.UpperCenter;
-		GUI.Label(new Rect((Screen.width - Screen.width * 0.5f) / 2, Screen.height * 0.2f + Screen.height * 0.07f, Screen.width * 0.5f, Screen.height), Title, notTrueTextPadding);
-		notTrueTextPadding.fontSize = (int)(Screen.height * 0.05f);
-		GUI.Label(new Rect((Screen.width - Screen.width * 0.5f) / 2 + Screen.width * 0.04f, Screen.height * 0.3f + Screen.height * 0.05f, Screen.width * 0.42f, Screen.height), text, notTrueTextPadding);
+		guiStyle.fontSize = (int)(Screen.height * 0.07f);
+		guiStyle.alignment = TextAnchor.UpperCenter;
+		GUI.Label(new Rect((Screen.width - Screen.width * 0.5f) / 2, Screen.height * 0.2f + Screen.height * 0.07f, Screen.width * 0.5f, Screen.height), Title, guiStyle);
+		guiStyle.fontSize = (int)(Screen.height * 0.05f);
+		GUI.Label(new Rect((Screen.width - Screen.width * 0.5f) / 2 + Screen.width * 0.04f, Screen.height * 0.3f + Screen.height * 0.05f, Screen.width * 0.42f, Screen.height), text, guiStyle);
 		// A full-screen backdrop button: tapping anywhere outside the dialog closes it without
 		// confirming.
 		if (GUI.Button(new Rect(0, 0, Screen.width, Screen.height), "", l_guiStyle[8]))
