@@ -5,7 +5,7 @@ public class CreateBorders : MonoBehaviour
 	public int speed = 1;
 
 	private float create_position_x;
-	private float zcreate_position_y;
+	private float create_position_y;
 	public Transform border_pref;
 	public Transform go;
 

@@ -81,13 +81,13 @@ public class CreateCubes : MonoBehaviour
                 countOfObjects += 1;
 					if(countOfObjects > Record)
 						PlayerPrefs.SetInt("pl_cave_record", countOfObjects);
-                // Random.Range with ints excludes the upper bound, so count is 1, 2 or 3.
-                int count = Random.Range(1, 4);
-                if (count == 1)
+                // Random.Range with ints excludes the upper bound, so numberOfShape is 1, 2 or 3.
+                int numberOfShape = Random.Range(1, 4);
+                if (numberOfShape == 1)
                     go = (Transform)Instantiate(pref, new Vector3(Random.Range(Camera.main.transform.position.x, Camera.main.transform.position.x + Camera.main.orthographicSize), Camera.main.transform.position.y + Camera.main.orthographicSize, 5.3f), Quaternion.identity);
-                else if (count == 2)
+                else if (numberOfShape == 2)
                     go = (Transform)Instantiate(pref2, new Vector3(Random.Range(Camera.main.transform.position.x, Camera.main.transform.position.x + Camera.main.orthographicSize), Camera.main.transform.position.y + Camera.main.orthographicSize, 5.3f), Quaternion.Euler(0, 0, Random.Range(0, 361)));
-                else if (count == 3)
+                else if (numberOfShape == 3)
                     go = (Transform)Instantiate(pref3, new Vector3(Random.Range(Camera.main.transform.position.x, Camera.main.transform.position.x + Camera.main.orthographicSize), Camera.main.transform.position.y + Camera.main.orthographicSize, 5.3f), Quaternion.Euler(0, 0, Random.Range(0, 361)));
 
                 // Only the last entry is steered, so each new shape takes over control from the

@@ -208,10 +208,10 @@ public class Gui : MonoBehaviour {
 			GUI.Label(new Rect(0f, Screen.width * 0.02f, Screen.width * gui_getAchievementWidthMax + Screen.height * gui_getAchievementHeightMax * 0.6f, Screen.height * gui_getAchievementHeightMax), xm.GetDataValue (language, "game", 5), gs_text);
 
 			// Рисунок А
-			Texture2D backPac = gui_menuBackground.normal.background;
+			Texture2D backgroundMemory = gui_menuBackground.normal.background;
 			gui_menuBackground.normal.background = null;
 			GUI.Box(new Rect(Screen.width * 0.02f, (Screen.height / 2) * gui_getAchievementHeightMax * 0.4f, Screen.height * gui_getAchievementHeightMax * 0.6f, Screen.height * gui_getAchievementHeightMax * 0.6f), l_achievementsIcons[AchievementId], gui_menuBackground);
-			gui_menuBackground.normal.background = backPac;
+			gui_menuBackground.normal.background = backgroundMemory;
 
 			gui_menuBackground.alignment = textAnchor;
 			gs_text.alignment = TextAnchor.UpperLeft;
@@ -294,18 +294,18 @@ public class Gui : MonoBehaviour {
 	}
 
 	void GUI_ShowListOfAchievements(){
-		int s = xm.GetAchievementsCount ();
+		int count = xm.GetAchievementsCount ();
 		// размер шрифтов А
 		gs_text.fontSize = (int)(Screen.height * 0.035f);
 		//Вид А
 		scrollViewVector = GUI.BeginScrollView(new Rect(Screen.width * 0.2f, Screen.height * 0.13f, Screen.width * 0.62f, Screen.height * 0.7f), scrollViewVector, new Rect(0, 0, Screen.width * 0.2f, xm.GetAchievementsCount() * Screen.height * 0.2f), false, false);
-		for (int tr = 0; tr < s; tr++) {
+		for (int tr = 0; tr < count; tr++) {
 			// Подложка А
 			GUI.Box(new Rect(0, tr * Screen.height * 0.2f, Screen.width * 0.6f, Screen.height * 0.15f), "", gui_menuBackground);
 			// Название А
-			string s1 = xm.GetAcievementValue(tr, PlayerPrefs.GetString("Settings_language") + "_Title");
+			string title = xm.GetAcievementValue(tr, PlayerPrefs.GetString("Settings_language") + "_Title");
 			gs_text.alignment = TextAnchor.UpperCenter;
-			GUI.Label(new Rect(0f, tr * Screen.height * 0.2f + Screen.height * 0.025f, Screen.width * 0.6f, Screen.height * 0.2f), s1, gs_text);
+			GUI.Label(new Rect(0f, tr * Screen.height * 0.2f + Screen.height * 0.025f, Screen.width * 0.6f, Screen.height * 0.2f), title, gs_text);
 			gs_text.alignment = TextAnchor.UpperLeft;
 			// Описание А
 			GUI.Label(new Rect(Screen.width * 0.1f, tr * Screen.height * 0.2f + Screen.height * 0.06f, Screen.width * 0.3f, Screen.height * 0.2f), xm.GetAcievementValue(tr, PlayerPrefs.GetString("Settings_language") + "_Desription"), gs_text);

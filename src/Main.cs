@@ -101,13 +101,13 @@ public class Main : MonoBehaviour {
 		if(isCreateRequireToBuldPlatforms==true)
         {
 	        isCreateRequireToBuldPlatforms=false;
-			var rand = 4;
+			var countOfStages = 4;
 			// After 40 seconds of play the two-spawner stages 4 and 5 become reachable.
 			if(Time.time-startTime>40f){
-				rand = 6;
+				countOfStages = 6;
 			}
 	        // Random.Range with ints excludes the upper bound, so this yields 0..3 or 0..5.
-	        switch(Random.Range(0,rand)){
+	        switch(Random.Range(0,countOfStages)){
 	        	case 0:
 	        			timerBetweenPlatformsStage = 5f;
 	        			// Range(-1,1) gives -1 or 0, so the first argument is 24 or 25.
