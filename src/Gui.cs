@@ -356,7 +356,7 @@ public class Gui : MonoBehaviour {
 		// жизни
 		gui_liveWidth = Screen.width * 0.2f;
 		// 4.375 is the bar's width-to-height ratio.
-		gui_liveHeight = Screen.width * 0.2f / 4.375f;
+		gui_liveHeight = gui_liveWidth / 4.375f;
 		GUI.BeginGroup (new Rect (Screen.width * 0.02f, Screen.height * 0.02f, gui_liveWidth, gui_liveHeight));
 		GUI.Box(new Rect(0, 0, gui_liveWidth, gui_liveHeight), "", gs_player_lives_full);
 		// The inner group clips the full-width "current" box to lives/start_lives of the bar.
